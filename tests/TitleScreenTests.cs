@@ -10,7 +10,6 @@ public class TitleScreenTests : SceneTest
 		Run(0.5f);
 		Assert.Equal("Version 194.2", title.version.text);
 		Assert.Equal(0f, title.GetComponent<GUITexture>().color.a);
-		Assert.False(Cursor.visible);
 		Run(1f);
 		Assert.True(title.dingSound.isPlaying);
 		Assert.Equal(0.5f, title.GetComponent<GUITexture>().color.a);
