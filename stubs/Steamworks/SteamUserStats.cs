@@ -9,7 +9,11 @@ namespace Steamworks
 		public static readonly HashSet<string> SetAchievements = new HashSet<string>();
 		public static readonly HashSet<string> StoredAchievements = new HashSet<string>();
 
-		public static bool SetAchievement(string name) => SetAchievements.Add(name) || true;
+		public static bool SetAchievement(string name)
+		{
+			SetAchievements.Add(name);
+			return true;
+		}
 
 		/// <summary>Stores what is set now.</summary>
 		public static bool StoreStats()
