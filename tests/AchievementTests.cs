@@ -33,6 +33,13 @@ public class AchievementTests : SceneTest
 		Assert.Contains("ReachRoom10", SteamUserStats.StoredAchievements);
 		Assert.Equal(new[] { "Room 10" }, local.earnedAchievementTitles);
 		Assert.Contains("ReachRoom10:  100", log.ToString());
+
+		// The next scene's helper replaces this one, whose progress listener goes with it.
+		Object.Destroy(achievements);
+		new GameObject().AddComponent<AchievementHelper>();
+		Run(1f / 60f);
+		GameCenterManager.SubmitAchievement(100f, "ReachRoom20");
+		Assert.Single(log.ToString().Split('\n'), line => line.Contains("ReachRoom20:  100"));
 	}
 
 	[Fact]
@@ -142,5 +149,11 @@ public class AchievementTests : SceneTest
 		Assert.Contains("Warning: ***Player Authed Failed", log.ToString());
 		Assert.Null(GameObject.FindWithTag("GameCenterAuthenticated"));
 		Assert.False(GameCenterManager.IsPlayerAuthenticated);
+
+		// The next scene's helper signs in: one marker, not one for each earlier try.
+		GameCenterManager.PlayerSignedInOnDevice = true;
+		new GameObject().AddComponent<IosNativeHelper>();
+		Run(1f / 60f);
+		Assert.Single(log.ToString().Split('\n'), line => line.Trim() == "***Player Authed");
 	}
 }

@@ -22,6 +22,10 @@ public class AchievementHelper : MonoBehaviour {
 		localAchievementManagerObject = GameObject.FindWithTag("LOCAL_ACHIEVEMENT_MANAGER");
 	}
 
+	void OnDestroy() {
+		GameCenterManager.Dispatcher.removeEventListener("game_center_achievement_progress", OnAchievementProgress);
+	}
+
 	public void ResetAchievements() {
 		// Steam is only touched when an object tagged SteamManager exists. Without it this method
 		// does nothing.

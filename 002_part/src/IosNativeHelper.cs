@@ -33,6 +33,8 @@ public class IosNativeHelper : MonoBehaviour {
 	}
 
 	private void OnAuth(CEvent e) {
+		// Each Start listens for its own answer only, so listeners don't pile up across scenes.
+		GameCenterManager.Dispatcher.removeEventListener("game_center_player_authenticated", OnAuth);
 		// The "as" cast yields null for any other data type, and IsSucceeded would then throw.
 		ISN_Result result = e.data as ISN_Result;
 		

@@ -20,6 +20,8 @@ namespace UnionAssets.FLE
 
 		public void addEventListener(string eventName, Action<CEvent> handler) => listeners.Add((eventName, handler));
 
+		public void removeEventListener(string eventName, Action<CEvent> handler) => listeners.Remove((eventName, handler));
+
 		public void dispatch(string eventName, object data)
 		{
 			foreach (var listener in listeners.Where(l => l.name == eventName).ToList())

@@ -11,9 +11,10 @@ namespace UnityEngine
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<(MonoBehaviour behaviour, string methodName, float time)> invokes = new List<(MonoBehaviour, string, float)>();
 
-		/// <summary>Starts an empty scene at time 0.</summary>
+		/// <summary>Destroys the last scene's objects and starts an empty scene at time 0.</summary>
 		public static void NewScene()
 		{
+			objects.ForEach(Object.Destroy);
 			objects.Clear();
 			invokes.Clear();
 			Time.time = Time.deltaTime = 0f;

@@ -19,7 +19,14 @@ namespace UnityEngine
 		/// <summary>Copies a GameObject with its components and their field values into the scene, active.</summary>
 		public static T Instantiate<T>(T original) where T : Object => (T)(Object)((GameObject)(Object)original).Copy();
 
-		public static void Destroy(Object obj) => obj.destroyed = true;
+		/// <summary>Calls OnDestroy on an awoken GameObject's MonoBehaviours.</summary>
+		public static void Destroy(Object obj)
+		{
+			if (obj is GameObject gameObject && !obj.destroyed)
+				foreach (MonoBehaviour behaviour in gameObject.components.OfType<MonoBehaviour>().Where(b => b.awoken))
+					behaviour.Call("OnDestroy");
+			obj.destroyed = true;
+		}
 
 		public static void DontDestroyOnLoad(Object target) => target.dontDestroyOnLoad = true;
 	}
