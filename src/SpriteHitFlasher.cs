@@ -4,7 +4,6 @@ using UnityEngine.SceneManagement;
 using Boo.Lang;
 using UnityScript.Lang;
 using UnityEngine.UI;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// Tints every listed sprite with flashColor on a hit, then eases it back to its own color over 0.3

@@ -4,7 +4,6 @@ using UnityEngine.SceneManagement;
 using Boo.Lang;
 using UnityScript.Lang;
 using UnityEngine.UI;
-using Object = UnityEngine.Object;
 
 [Serializable] public class TitleLogo : MonoBehaviour {
 
@@ -145,14 +144,14 @@ using Object = UnityEngine.Object;
 				asyncOperation = Application.LoadLevelAsync( "Dungeon-Day14" );
 				// With the dev-testing object present, the loaded scene waits and this script
 				// never activates it.
-				if ( (Object)GameObject.Find( "/IS_FOR_DEV_TESTING" ) ) {
+				if ( GameObject.Find( "/IS_FOR_DEV_TESTING" ) ) {
 					asyncOperation.allowSceneActivation = false;
 				} else {
 					asyncOperation.allowSceneActivation = true;
 				}
 				// Fire TV gets the loading bar after 1 s. Everything else gets the soul rotator
 				// after 1.5 s.
-				if ( (Object)GameObject.FindWithTag( "IS_AMAZON_FIRE_TV" ) ) {
+				if ( GameObject.FindWithTag( "IS_AMAZON_FIRE_TV" ) ) {
 					Invoke( "ShowLoadingBar", 1f );
 				}
 				else {
@@ -166,13 +165,13 @@ using Object = UnityEngine.Object;
 		// The activeSelf check makes repeated calls do nothing.
 		if ( !soulRotator.activeSelf ) {
 			soulRotator.SetActive( true );
-			if ( (Object)GameObject.FindWithTag( "IS_ANDROID" ) && !(Object)GameObject.FindWithTag( "IS_AMAZON_FIRE_TV" ) ) {
+			if ( GameObject.FindWithTag( "IS_ANDROID" ) && !GameObject.FindWithTag( "IS_AMAZON_FIRE_TV" ) ) {
 				androidLoadingText.SetActive( true );
 			}
 			// Activation is held back again even if it was allowed earlier, so the indicator shows
 			// for at least 1 s more before the scene switches.
 			asyncOperation.allowSceneActivation = false;
-			if ( !(Object)GameObject.Find( "/IS_FOR_DEV_TESTING" ) ) {
+			if ( !GameObject.Find( "/IS_FOR_DEV_TESTING" ) ) {
 				Invoke( "AllowSceneActivation", 1f );
 			}
 		}
@@ -181,7 +180,7 @@ using Object = UnityEngine.Object;
 		if ( !loadingBar.activeSelf ) {
 			loadingBar.SetActive( true );
 			asyncOperation.allowSceneActivation = false;
-			if ( !(Object)GameObject.Find( "/IS_FOR_DEV_TESTING" ) ) {
+			if ( !GameObject.Find( "/IS_FOR_DEV_TESTING" ) ) {
 				Invoke( "AllowSceneActivation", 1f );
 			}
 		}
