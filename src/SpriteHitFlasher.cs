@@ -21,7 +21,7 @@ using UnityEngine.UI;
 		// Original colors are captured only once, so a flash always restores the color each sprite
 		// had at Awake.
 		SetOrigColors();
-		( (SpriteHitFlasher)GetComponent( typeof( SpriteHitFlasher) ) ).enabled = false;
+		GetComponent<SpriteHitFlasher>().enabled = false;
 
 	}
 	public virtual void SetOrigColors () {
@@ -35,7 +35,7 @@ using UnityEngine.UI;
 	}
 	public virtual void FlashSprites () {
 		ssh = SmoothStepHelper.CreateWithDuration( 0.3f );
-		( (SpriteHitFlasher)GetComponent( typeof( SpriteHitFlasher) ) ).enabled = true;
+		GetComponent<SpriteHitFlasher>().enabled = true;
 	}
 	public virtual void Update () {
 		if ( ssh != null ) {
@@ -52,7 +52,7 @@ using UnityEngine.UI;
 				num++;
 			}
 			if ( Time.time >= ssh.endTime ) {
-				( (SpriteHitFlasher)GetComponent( typeof( SpriteHitFlasher) ) ).enabled = false;
+				GetComponent<SpriteHitFlasher>().enabled = false;
 			}
 		}
 	}

@@ -63,26 +63,26 @@ using UnityEngine.UI;
 		// Update stays off until Begin sets ssh, because the fade-in phase reads ssh without a
 		// null check.
 		Invoke( "Begin", 0.9f );
-		( (TitleLogo)GetComponent( typeof( TitleLogo) ) ).enabled = false;
+		GetComponent<TitleLogo>().enabled = false;
 	}
 	public virtual void Begin () {
 		ssh = SmoothStepHelper.CreateWithDuration( 0.1f );
 		dingSound.Play();
-		( (TitleLogo)GetComponent( typeof( TitleLogo) ) ).enabled = true;
+		GetComponent<TitleLogo>().enabled = true;
 	}
 	public virtual void FadeOut () {
 		ssh = SmoothStepHelper.CreateWithDuration( duration );
-		( (TitleLogo)GetComponent( typeof( TitleLogo) ) ).enabled = true;
+		GetComponent<TitleLogo>().enabled = true;
 	}
 	public virtual void FadeInVersionStuff () {
 		fadingInVersionStuff = true;
 		ssh = SmoothStepHelper.CreateWithDuration( duration );
-		( (TitleLogo)GetComponent( typeof( TitleLogo) ) ).enabled = true;
+		GetComponent<TitleLogo>().enabled = true;
 	}
 	public virtual void FadeInCopyrightStuff () {
 		fadingInCopyrightStuff = true;
 		ssh = SmoothStepHelper.CreateWithDuration( duration );
-		( (TitleLogo)GetComponent( typeof( TitleLogo) ) ).enabled = true;
+		GetComponent<TitleLogo>().enabled = true;
 	}
 	public virtual void Update () {
 		// Phases are checked in this order. The last branch (fade-out) is reached only after all
@@ -95,7 +95,7 @@ using UnityEngine.UI;
 			if ( ssh.IsDone() ) {
 				Invoke( "FadeInVersionStuff", duration );
 				fadingIn = false;
-				( (TitleLogo)GetComponent( typeof( TitleLogo) ) ).enabled = false;
+				GetComponent<TitleLogo>().enabled = false;
 			}
 		} else if ( fadingInVersionStuff ) {
 			float alphaC = Mathf.SmoothStep( 0f, 0.99f, ssh.GetPercentage() );
@@ -110,7 +110,7 @@ using UnityEngine.UI;
 			if ( ssh.IsDone() ) {
 				Invoke( "FadeInCopyrightStuff", 0.2f );
 				fadingInVersionStuff = false;
-				( (TitleLogo)GetComponent( typeof( TitleLogo) ) ).enabled = false;
+				GetComponent<TitleLogo>().enabled = false;
 			}
 		} else if ( fadingInCopyrightStuff ) {
 			float spD = Mathf.SmoothStep( 0f, 0.9f, ssh.GetPercentage() );
@@ -125,7 +125,7 @@ using UnityEngine.UI;
 				// The finished title is held for 0.9 * 1.4 = 1.26 s before the fade-out.
 				Invoke( "FadeOut", duration * 1.4f );
 				fadingInCopyrightStuff = false;
-				( (TitleLogo)GetComponent( typeof( TitleLogo) ) ).enabled = false;
+				GetComponent<TitleLogo>().enabled = false;
 			}
 		} else {
 			float alpha2 = Mathf.SmoothStep( 0.5f, 0f, ssh.GetPercentage() );
@@ -157,7 +157,7 @@ using UnityEngine.UI;
 				else {
 					Invoke( "ShowSoulRotator", 1.5f );
 				}
-				( (TitleLogo)GetComponent( typeof( TitleLogo) ) ).enabled = false;
+				GetComponent<TitleLogo>().enabled = false;
 			}
 		}
 	}

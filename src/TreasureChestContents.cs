@@ -42,8 +42,8 @@ using UnityEngine.UI;
 			yB = 1.7f;
 			movingUp = true;
 		}
-		if ( !( (TreasureChestContents)GetComponent( typeof( TreasureChestContents) ) ).enabled ) {
-			( (TreasureChestContents)GetComponent( typeof( TreasureChestContents) ) ).enabled = true;
+		if ( !GetComponent<TreasureChestContents>().enabled ) {
+			GetComponent<TreasureChestContents>().enabled = true;
 		}
 	}
 	public virtual void Update () {

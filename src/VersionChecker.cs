@@ -29,11 +29,11 @@ using UnityEngine.UI;
 			// After an error, polling stops for good and latestVersion keeps its serialized value.
 			if ( !String.IsNullOrEmpty( www.error ) ) {
 				Debug.Log( "Error checking version: " + www.error );
-				( (VersionChecker)GetComponent( typeof( VersionChecker) ) ).enabled = false;
+				GetComponent<VersionChecker>().enabled = false;
 			} else if ( www.isDone && !String.IsNullOrEmpty( www.text ) ) {
 				// This is only set once the request has finished with a non-empty body.
 				latestVersion = UnityBuiltins.parseInt( www.text );
-				( (VersionChecker)GetComponent( typeof( VersionChecker) ) ).enabled = false;
+				GetComponent<VersionChecker>().enabled = false;
 			}
 		}
 	}

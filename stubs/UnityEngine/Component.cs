@@ -12,8 +12,6 @@ namespace UnityEngine
 
 		public Transform transform => gameObject.transform;
 
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
-
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 
 		internal virtual Component CopyTo(GameObject copy)
