@@ -9,15 +9,13 @@ public class StunOverlay : MonoBehaviour
 	/// </summary>
 	public virtual void OnEnable()
 	{
-		int size = Screen.height;
 		// pixelInset returns a Rect copy, so each edit takes effect only once assigned back.
 		Rect pixelInset = GetComponent<GUITexture>().pixelInset;
-		float newHeight = (pixelInset.height = size);
-		Rect appliedHeightInset = (GetComponent<GUITexture>().pixelInset = pixelInset);
-		size = Screen.width;
+		pixelInset.height = Screen.height;
+		GetComponent<GUITexture>().pixelInset = pixelInset;
 		Rect pixelInset2 = GetComponent<GUITexture>().pixelInset;
-		float newWidth = (pixelInset2.width = size);
-		Rect appliedWidthInset = (GetComponent<GUITexture>().pixelInset = pixelInset2);
+		pixelInset2.width = Screen.width;
+		GetComponent<GUITexture>().pixelInset = pixelInset2;
 	}
 
 	public virtual void Main()
