@@ -98,14 +98,14 @@ using UnityEngine.UI;
 				GetComponent<TitleLogo>().enabled = false;
 			}
 		} else if ( fadingInVersionStuff ) {
-			float alphaC = Mathf.SmoothStep( 0f, 0.99f, ssh.GetPercentage() );
+			float versionAlpha = Mathf.SmoothStep( 0f, 0.99f, ssh.GetPercentage() );
 			var versionColor = version.color;
-			versionColor.a = alphaC;
+			versionColor.a = versionAlpha;
 			version.color = versionColor;
 			// The text slides from a y offset of pixelOffsetFloat up to 30 px while it fades in.
-			float pixelOffsetDoingSmoothStep = Mathf.SmoothStep( pixelOffsetFloat, 30.0f, ssh.GetPercentage() );
+			float versionOffsetY = Mathf.SmoothStep( pixelOffsetFloat, 30.0f, ssh.GetPercentage() );
 			var versionOffset = version.pixelOffset;
-			versionOffset.y = pixelOffsetDoingSmoothStep;
+			versionOffset.y = versionOffsetY;
 			version.pixelOffset = versionOffset;
 			if ( ssh.IsDone() ) {
 				Invoke( "FadeInCopyrightStuff", 0.2f );
@@ -113,9 +113,9 @@ using UnityEngine.UI;
 				GetComponent<TitleLogo>().enabled = false;
 			}
 		} else if ( fadingInCopyrightStuff ) {
-			float spD = Mathf.SmoothStep( 0f, 0.9f, ssh.GetPercentage() );
+			float copyrightAlpha = Mathf.SmoothStep( 0f, 0.9f, ssh.GetPercentage() );
 			var copyrightColor = copyright.color;
-			copyrightColor.a = spD;
+			copyrightColor.a = copyrightAlpha;
 			copyright.color = copyrightColor;
 			float copyrightOffsetY = Mathf.SmoothStep( pixelOffsetFloat, 30.0f, ssh.GetPercentage() );
 			var copyrightOffset = copyright.pixelOffset;
@@ -128,13 +128,13 @@ using UnityEngine.UI;
 				GetComponent<TitleLogo>().enabled = false;
 			}
 		} else {
-			float alpha2 = Mathf.SmoothStep( 0.5f, 0f, ssh.GetPercentage() );
+			float logoAlpha = Mathf.SmoothStep( 0.5f, 0f, ssh.GetPercentage() );
 			var logoColor = this.GetComponent <GUITexture>().color;
-			logoColor.a = alpha2;
+			logoColor.a = logoAlpha;
 			this.GetComponent <GUITexture>().color = logoColor;
-			float alpha3 = Mathf.SmoothStep( 0.9f, 0f, ssh.GetPercentage() );
+			float versionAlpha = Mathf.SmoothStep( 0.9f, 0f, ssh.GetPercentage() );
 			var versionColor = version.color;
-			versionColor.a = alpha3;
+			versionColor.a = versionAlpha;
 			version.color = versionColor;
 			float copyrightAlpha = Mathf.SmoothStep( 0.9f, 0f, ssh.GetPercentage() );
 			var copyrightColor = copyright.color;

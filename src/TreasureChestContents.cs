@@ -48,9 +48,9 @@ using UnityEngine.UI;
 	}
 	public virtual void Update () {
 		// Y is rebuilt from the bob every frame, so the offsets never pile up.
-		float alpha = Mathf.SmoothStep( yA, yB, ssh.GetPercentage() );
+		float bobY = Mathf.SmoothStep( yA, yB, ssh.GetPercentage() );
 		var position = this.transform.localPosition;
-		position.y = alpha;
+		position.y = bobY;
 		this.transform.localPosition = position;
 		// If both flags are set, the shield offset wins.
 		if ( containsShield ) {
