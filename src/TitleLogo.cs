@@ -37,8 +37,8 @@ using UnityEngine.UI;
 	public GameObject androidLoadingText;
 
 	public virtual void Awake () {
-		// -1 is SleepTimeout.NeverSleep, so the screen stays on through the long load.
-		Screen.sleepTimeout = -1;
+		// The screen stays on through the long load.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		var versionColor = version.color;
 		versionColor.a = 0f;
 		version.color = versionColor;
