@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine's components (no engine on these machines): Component, Behaviour,
 // MonoBehaviour, Transform and the built-in components the scripts use.
-using System;
 using System.Linq;
 using System.Reflection;
 
